@@ -36,10 +36,10 @@ namespace Telterex.Nexus.Launcher
         public void OnPropertyChanged(PropertyGrid propertyGrid, PropertyValueChangedEventArgs e)
         {
             NexusSettings settings = Context.Get<NexusSettings>();
-            if (settings.DockToWorkspace)
+            if (settings.DockToWorkspace && Context.Get<AppBarHelper>().Find(Context.Get<NexusLauncher>()) == null)
             {
-                // When docked, the launcher's current bounds are saved before applying, so the
-                // position the docked window holds is the one kept in the settings.
+                // When docking starts, the launcher's floating bounds are saved before applying, so
+                // the position it held before docking is the one kept in the settings.
                 settings.LauncherLocation = Context.Get<NexusLauncher>().Bounds;
             }
             // Runs on every property change, so each edit takes effect immediately.

@@ -295,6 +295,17 @@ namespace Telterex.Nexus.Launcher
         {
             Categories = new ListEvent<INexusCategory>();
 
+            // The built-in categories come first, so the Nexus tab leads.
+            // This runs even without settings and needs ContextEventArgs to be set already.
+            foreach (Type type in ContextEventArgs.CategoryFactory.Plugins)
+            {
+                DisableCategoryAttribute category = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
+                if (category == null || !category.Disabled)
+                {
+                    AttachCategory(type);
+                }
+            }
+
             NexusSettings settings = Context.Get<NexusSettings>();
 
             if (settings != null)
@@ -327,16 +338,6 @@ namespace Telterex.Nexus.Launcher
                     }
                 }
             }
-
-            // This runs even without settings and needs ContextEventArgs to be set already.
-            foreach (Type type in ContextEventArgs.CategoryFactory.Plugins)
-            {
-                DisableCategoryAttribute category = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
-                if (category == null || !category.Disabled)
-                {
-                    AttachCategory(type);
-                }
-            }
         }
 
         /// <summary>
@@ -350,6 +351,8 @@ namespace Telterex.Nexus.Launcher
                 category.OnNexusDetach();
             }
 
+            // Mono fails moving the focus off a page that is going, so the tab control takes it first.
+            ActiveControl = m_TabControl;
             m_TabControl.TabPages.Clear();
         }
 

@@ -1,0 +1,57 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Telterex.Framework;
+
+namespace Telterex.Nexus.Launcher
+{
+    /// <summary>
+    /// Lists the script files under the asset paths; choosing one shows its text
+    /// </summary>
+    [DisplayName("Script Browser")]
+    public class ScriptBrowserForm : ModuleForm
+    {
+        ListBox m_Scripts = new ListBox();
+        TextBox m_Script = new TextBox();
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ScriptBrowserForm()
+        {
+            Size = new Size(640, 400);
+            m_Scripts.Dock = DockStyle.Left;
+            m_Scripts.Width = 200;
+            m_Scripts.DisplayMember = "Name";
+            m_Scripts.SelectedIndexChanged += (sender, e) =>
+            {
+                FileInfo script = m_Scripts.SelectedItem as FileInfo;
+                m_Script.Text = script != null ? File.ReadAllText(script.FullName) : string.Empty;
+            };
+            m_Script.Dock = DockStyle.Fill;
+            m_Script.Multiline = true;
+            m_Script.ReadOnly = true;
+            m_Script.ScrollBars = ScrollBars.Both;
+            m_Script.WordWrap = false;
+            Controls.Add(m_Script);
+            Controls.Add(m_Scripts);
+        }
+
+        /// <summary>
+        /// Lists the *.lua files under the asset paths
+        /// </summary>
+        protected override void Fill()
+        {
+            m_Scripts.Items.Clear();
+            m_Script.Text = string.Empty;
+            foreach (string path in Available.AssetPaths)
+            {
+                foreach (string file in Directory.GetFiles(path, "*.lua", SearchOption.AllDirectories))
+                {
+                    m_Scripts.Items.Add(new FileInfo(file));
+                }
+            }
+        }
+    }
+}
