@@ -44,6 +44,7 @@ namespace Telterex.Nexus.Launcher
 
             if (!Context.Get<NexusSettings>().AssetBrowserLocation.IsEmpty)
             {
+                StartPosition = FormStartPosition.Manual;
                 Bounds = Context.Get<NexusSettings>().AssetBrowserLocation;
             }
         }
