@@ -29,6 +29,17 @@ namespace Telterex.Nexus.Launcher
                 }
             };
             Controls.Add(m_Targets);
+
+            // The bounds are kept in the settings while shown
+            EventHandler keep = (sender, e) =>
+            {
+                if (Visible)
+                {
+                    Context.Get<NexusSettings>().AssetBrowserLocation = Bounds;
+                }
+            };
+            LocationChanged += keep;
+            SizeChanged += keep;
         }
 
         /// <summary>
@@ -46,32 +57,6 @@ namespace Telterex.Nexus.Launcher
             {
                 StartPosition = FormStartPosition.Manual;
                 Bounds = Context.Get<NexusSettings>().AssetBrowserLocation;
-            }
-        }
-
-        /// <summary>
-        /// Keeps the bounds in the settings
-        /// </summary>
-        protected override void OnLocationChanged(EventArgs e)
-        {
-            base.OnLocationChanged(e);
-            KeepBounds();
-        }
-
-        /// <summary>
-        /// Keeps the bounds in the settings
-        /// </summary>
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            base.OnSizeChanged(e);
-            KeepBounds();
-        }
-
-        void KeepBounds()
-        {
-            if (Visible)
-            {
-                Context.Get<NexusSettings>().AssetBrowserLocation = Bounds;
             }
         }
     }

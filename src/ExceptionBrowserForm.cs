@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using Telterex.Framework;
 
@@ -12,27 +11,19 @@ namespace Telterex.Nexus.Launcher
     public class ExceptionBrowserForm : ModuleForm
     {
         ListBox m_Errors = new ListBox();
-        TextBox m_Exception = new TextBox();
+        TextBox m_Exception;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public ExceptionBrowserForm()
         {
-            Size = new Size(640, 400);
-            m_Errors.Dock = DockStyle.Top;
+            m_Exception = AddListAndText(m_Errors, DockStyle.Top);
             m_Errors.Height = 150;
             m_Errors.SelectedIndexChanged += (sender, e) =>
             {
                 m_Exception.Text = m_Errors.SelectedIndex < 0 ? string.Empty : ErrorHandling.Errors[m_Errors.SelectedIndex].Exception.ToString();
             };
-            m_Exception.Dock = DockStyle.Fill;
-            m_Exception.Multiline = true;
-            m_Exception.ReadOnly = true;
-            m_Exception.ScrollBars = ScrollBars.Both;
-            m_Exception.WordWrap = false;
-            Controls.Add(m_Exception);
-            Controls.Add(m_Errors);
         }
 
         /// <summary>

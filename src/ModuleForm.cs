@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Telterex.Nexus.Launcher
@@ -40,6 +41,19 @@ namespace Telterex.Nexus.Launcher
         /// Fills the window with what it shows now
         /// </summary>
         protected abstract void Fill();
+
+        /// <summary>
+        /// Lays out the list along that edge and a read-only text filling the rest; returns the text
+        /// </summary>
+        protected TextBox AddListAndText(ListBox list, DockStyle edge)
+        {
+            TextBox text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
+            Size = new Size(640, 400);
+            list.Dock = edge;
+            Controls.Add(text);
+            Controls.Add(list);
+            return text;
+        }
 
         /// <summary>
         /// The user's close hides the window, so that the module can show it again

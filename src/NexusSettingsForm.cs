@@ -27,6 +27,17 @@ namespace Telterex.Nexus.Launcher
                 }
             };
             Controls.Add(m_Grid);
+
+            // The bounds are kept in the settings while shown
+            EventHandler keep = (sender, e) =>
+            {
+                if (Visible)
+                {
+                    Context.Get<NexusSettings>().SettingsLocation = Bounds;
+                }
+            };
+            LocationChanged += keep;
+            SizeChanged += keep;
         }
 
         /// <summary>
@@ -61,32 +72,6 @@ namespace Telterex.Nexus.Launcher
                 Hide();
             }
             base.OnFormClosing(e);
-        }
-
-        /// <summary>
-        /// Keeps the bounds in the settings
-        /// </summary>
-        protected override void OnLocationChanged(EventArgs e)
-        {
-            base.OnLocationChanged(e);
-            KeepBounds();
-        }
-
-        /// <summary>
-        /// Keeps the bounds in the settings
-        /// </summary>
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            base.OnSizeChanged(e);
-            KeepBounds();
-        }
-
-        void KeepBounds()
-        {
-            if (Visible)
-            {
-                Context.Get<NexusSettings>().SettingsLocation = Bounds;
-            }
         }
     }
 }

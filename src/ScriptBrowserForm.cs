@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Telterex.Framework;
@@ -13,15 +12,14 @@ namespace Telterex.Nexus.Launcher
     public class ScriptBrowserForm : ModuleForm
     {
         ListBox m_Scripts = new ListBox();
-        TextBox m_Script = new TextBox();
+        TextBox m_Script;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public ScriptBrowserForm()
         {
-            Size = new Size(640, 400);
-            m_Scripts.Dock = DockStyle.Left;
+            m_Script = AddListAndText(m_Scripts, DockStyle.Left);
             m_Scripts.Width = 200;
             m_Scripts.DisplayMember = "Name";
             m_Scripts.SelectedIndexChanged += (sender, e) =>
@@ -29,13 +27,6 @@ namespace Telterex.Nexus.Launcher
                 FileInfo script = m_Scripts.SelectedItem as FileInfo;
                 m_Script.Text = script != null ? File.ReadAllText(script.FullName) : string.Empty;
             };
-            m_Script.Dock = DockStyle.Fill;
-            m_Script.Multiline = true;
-            m_Script.ReadOnly = true;
-            m_Script.ScrollBars = ScrollBars.Both;
-            m_Script.WordWrap = false;
-            Controls.Add(m_Script);
-            Controls.Add(m_Scripts);
         }
 
         /// <summary>
