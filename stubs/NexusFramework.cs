@@ -17,18 +17,6 @@ namespace Telterex.Nexus
     /// </summary>
     public class NexusFrameworkEventArgs : EventArgs
     {
-        /// <summary>
-        /// Constructor
-        /// </summary>
-        public NexusFrameworkEventArgs(INexusMode mode)
-        {
-            Mode = mode;
-        }
-
-        /// <summary>
-        /// The mode.
-        /// </summary>
-        public INexusMode Mode { get; private set; }
     }
 
     /// <summary>
@@ -124,14 +112,15 @@ namespace Telterex.Nexus
         public INexusClientHandle AddClient(Type modeType)
         {
             ClientHandle handle = new ClientHandle();
-            INexusMode mode = (INexusMode)Activator.CreateInstance(modeType);
+            // the game makes the mode, then takes a moment before it reports it
+            Activator.CreateInstance(modeType);
             Timer answer = new Timer { Interval = 500 };
             answer.Tick += delegate
             {
                 answer.Dispose();
                 if (GameConnected)
                 {
-                    handle.OnModeCreated(mode);
+                    handle.OnModeCreated();
                 }
             };
             answer.Start();
@@ -150,11 +139,11 @@ namespace Telterex.Nexus
         {
             public event EventHandler<NexusFrameworkEventArgs> ModeCreated;
 
-            public void OnModeCreated(INexusMode mode)
+            public void OnModeCreated()
             {
                 if (ModeCreated != null)
                 {
-                    ModeCreated(this, new NexusFrameworkEventArgs(mode));
+                    ModeCreated(this, new NexusFrameworkEventArgs());
                 }
             }
         }
