@@ -25,6 +25,11 @@ namespace Telterex.Framework
         static readonly Type s_X11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
         static readonly FieldInfo s_Display = s_X11.GetField("DisplayHandle", Any);
         static readonly FieldInfo s_Queues = s_X11.GetField("MessageQueues", Any);
+        static readonly Type s_Queue = s_X11.Assembly.GetType("System.Windows.Forms.XEventQueue");
+        static readonly PropertyInfo s_Count = s_Queue.GetProperty("Count", Any);
+        static readonly PropertyInfo s_Paint = s_Queue.GetProperty("Paint", Any);
+        static readonly PropertyInfo s_PaintCount = s_Paint.PropertyType.GetProperty("Count", Any);
+        static readonly FieldInfo s_Timers = s_Queue.GetField("timer_list", Any);
         static readonly PropertyInfo s_Expires = typeof(Timer).GetProperty("Expires", Any);
         static readonly FieldInfo s_Busy = typeof(Timer).GetField("Busy", Any);
 
@@ -81,14 +86,12 @@ namespace Telterex.Framework
                     return false;
                 }
 
-                Type type = queue.GetType();
-                object paint = type.GetProperty("Paint", Any).GetValue(queue, null);
-                if ((int)type.GetProperty("Count", Any).GetValue(queue, null) > 0 || (int)paint.GetType().GetProperty("Count", Any).GetValue(paint, null) > 0)
+                if ((int)s_Count.GetValue(queue, null) > 0 || (int)s_PaintCount.GetValue(s_Paint.GetValue(queue, null), null) > 0)
                 {
                     return true;
                 }
 
-                foreach (Timer timer in (ArrayList)type.GetField("timer_list", Any).GetValue(queue))
+                foreach (Timer timer in (ArrayList)s_Timers.GetValue(queue))
                 {
                     if (timer.Enabled && !(bool)s_Busy.GetValue(timer) && (DateTime)s_Expires.GetValue(timer, null) <= DateTime.UtcNow)
                     {
