@@ -179,8 +179,8 @@ namespace Telterex.Nexus.Launcher
                 foreach (var pluginPath in pluginPaths)
                 {
                     // This is stored relative, so LoadPlugin(string) combines it with the
-                    // executable directory. For example, exeDir becomes exeDir\.\Plugins\X.dll.
-                    settings.PluginList.Add(@".\Plugins\" + Path.GetFileName(pluginPath));
+                    // executable directory. For example, exeDir becomes exeDir\.\Plugins\Sub\X.dll.
+                    settings.PluginList.Add(@".\Plugins\" + pluginPath.Substring(pluginDirectory.Length + 1));
                 }
             }
         }
@@ -342,7 +342,7 @@ namespace Telterex.Nexus.Launcher
 
         /// <summary>
         /// Categories must already have been set by LoadPlugins. The list is not cleared here; the
-        /// next LoadPlugins replaces it.
+        /// next LoadPlugins replaces it. The modules and their tabs go with their categories.
         /// </summary>
         private void UnloadPlugins()
         {
@@ -351,9 +351,16 @@ namespace Telterex.Nexus.Launcher
                 category.OnNexusDetach();
             }
 
+            Modules.Clear();
+
             // Mono fails moving the focus off a page that is going, so the tab control takes it first.
             ActiveControl = m_TabControl;
+            TabPage[] pages = m_TabControl.TabPages.Cast<TabPage>().ToArray();
             m_TabControl.TabPages.Clear();
+            foreach (TabPage page in pages)
+            {
+                page.Dispose();
+            }
         }
 
         private void BuildModules(INexusCategory category)
@@ -628,6 +635,12 @@ namespace Telterex.Nexus.Launcher
             else
             {
                 g.DrawString(tabPage.Text, tabFont, Brushes.Gray, e.Bounds, stringFormat);
+            }
+
+            stringFormat.Dispose();
+            if (tabFont != Font)
+            {
+                tabFont.Dispose();
             }
         }
 

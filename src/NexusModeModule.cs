@@ -118,9 +118,12 @@ namespace Telterex.Nexus.Launcher
 
         private void OnModeCreated(object sender, NexusFrameworkEventArgs e)
         {
-            // Unsigned; a ModeCreated arriving after OnGameShutdown has reset the count to zero
-            // wraps it to uint.MaxValue, and the splash then never hides on this path.
-            m_uiSplashCount--;
+            // A ModeCreated arriving after OnGameShutdown has reset the count to zero leaves it
+            // there, rather than wrapping the unsigned count.
+            if (m_uiSplashCount > 0)
+            {
+                m_uiSplashCount--;
+            }
 
             if (m_uiSplashCount == 0)
             {

@@ -139,9 +139,9 @@ namespace Telterex.Nexus.Launcher
                 // Leaves any docked state first so the free-floating bounds below take effect.
                 appbar.Remove(launcher);
 
-                // Clamps against the virtual screen's size from the origin; its offset is not
-                // used, so monitors left of or above the primary cannot be reached.
-                Size displaySize = SystemInformation.VirtualScreen.Size;
+                // Clamps against the virtual screen, which takes in monitors left of or above the
+                // primary.
+                Rectangle displayRect = SystemInformation.VirtualScreen;
                 Rectangle dockRect = LauncherLocation;
 
                 // Size is clamped before position so the edge checks use the final width and
@@ -164,22 +164,22 @@ namespace Telterex.Nexus.Launcher
                     dockRect.Height = launcher.MaximumSize.Height;
                 }
 
-                if (dockRect.X < 0)
+                if (dockRect.X < displayRect.Left)
                 {
-                    dockRect.X = 0;
+                    dockRect.X = displayRect.Left;
                 }
-                else if (dockRect.X + dockRect.Width > displaySize.Width)
+                else if (dockRect.X + dockRect.Width > displayRect.Right)
                 {
-                    dockRect.X = displaySize.Width - dockRect.Width;
+                    dockRect.X = displayRect.Right - dockRect.Width;
                 }
 
-                if (dockRect.Y < 0)
+                if (dockRect.Y < displayRect.Top)
                 {
-                    dockRect.Y = 0;
+                    dockRect.Y = displayRect.Top;
                 }
-                else if (dockRect.Y + dockRect.Height > displaySize.Height)
+                else if (dockRect.Y + dockRect.Height > displayRect.Bottom)
                 {
-                    dockRect.Y = displaySize.Height - dockRect.Height;
+                    dockRect.Y = displayRect.Bottom - dockRect.Height;
                 }
 
                 launcher.Bounds = dockRect;

@@ -55,7 +55,7 @@ namespace Telterex.Nexus.Launcher
             {
                 foreach (string file in Directory.GetFiles(folder, "*.dll", SearchOption.AllDirectories))
                 {
-                    string plugin = @".\Plugins\" + Path.GetFileName(file);
+                    string plugin = @".\Plugins\" + file.Substring(folder.Length + 1);
                     m_Plugins.Items.Add(plugin, list.Contains(plugin));
                 }
             }

@@ -58,6 +58,26 @@ namespace Nexus.Tests
                 });
                 Assert.Equal(new[] { Tests }, Context.Get<NexusSettings>().PluginList);
                 Assert.Equal(new[] { "Nexus", "Titled in full" }, Tabs(launcher));
+                Assert.Single(launcher.Modules.OfType<EditPluginsMode>());
+            }
+        }
+
+        [Fact]
+        public void AnEmptyListLoadsThePluginsInSubfoldersOfPlugins()
+        {
+            string folder = Path.Combine(Program.ExecutableDirectory, "Plugins");
+            Directory.CreateDirectory(Path.Combine(folder, "Sub"));
+            File.Copy(Ui.SamplePlugin, Path.Combine(folder, "Sub", "SamplePlugin.dll"), true);
+            try
+            {
+                using (var launcher = Ui.Launch())
+                {
+                    Assert.Equal(new[] { "Nexus", "Sample Plug-in" }, Tabs(launcher));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 
