@@ -96,8 +96,8 @@ namespace Telterex.Nexus.Launcher
                         // Disabled set skips the class.
                         if (!type.IsAbstract && type.IsClass && typeof(INexusCategory).IsAssignableFrom(type))
                         {
-                            DisableCategoryAttribute category = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
-                            if (category == null || !category.Disabled)
+                            DisableCategoryAttribute disable = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
+                            if (disable == null || !disable.Disabled)
                             {
                                 AttachCategory(type);
                             }
@@ -299,8 +299,8 @@ namespace Telterex.Nexus.Launcher
             // This runs even without settings and needs ContextEventArgs to be set already.
             foreach (Type type in ContextEventArgs.CategoryFactory.Plugins)
             {
-                DisableCategoryAttribute category = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
-                if (category == null || !category.Disabled)
+                DisableCategoryAttribute disable = ReflectionHelper.GetAttribute<DisableCategoryAttribute>(type);
+                if (disable == null || !disable.Disabled)
                 {
                     AttachCategory(type);
                 }

@@ -142,47 +142,47 @@ namespace Telterex.Nexus.Launcher
                 // Clamps against the virtual screen, which takes in monitors left of or above the
                 // primary.
                 Rectangle displayRect = SystemInformation.VirtualScreen;
-                Rectangle dockRect = LauncherLocation;
+                Rectangle launcherRect = LauncherLocation;
 
                 // Size is clamped before position so the edge checks use the final width and
                 // height.
-                if (dockRect.Width < launcher.MinimumSize.Width)
+                if (launcherRect.Width < launcher.MinimumSize.Width)
                 {
-                    dockRect.Width = launcher.MinimumSize.Width;
+                    launcherRect.Width = launcher.MinimumSize.Width;
                 }
-                else if (dockRect.Width > launcher.MaximumSize.Width)
+                else if (launcherRect.Width > launcher.MaximumSize.Width)
                 {
-                    dockRect.Width = launcher.MaximumSize.Width;
-                }
-
-                if (dockRect.Height < launcher.MinimumSize.Height)
-                {
-                    dockRect.Height = launcher.MinimumSize.Height;
-                }
-                else if (dockRect.Height > launcher.MaximumSize.Height)
-                {
-                    dockRect.Height = launcher.MaximumSize.Height;
+                    launcherRect.Width = launcher.MaximumSize.Width;
                 }
 
-                if (dockRect.X < displayRect.Left)
+                if (launcherRect.Height < launcher.MinimumSize.Height)
                 {
-                    dockRect.X = displayRect.Left;
+                    launcherRect.Height = launcher.MinimumSize.Height;
                 }
-                else if (dockRect.X + dockRect.Width > displayRect.Right)
+                else if (launcherRect.Height > launcher.MaximumSize.Height)
                 {
-                    dockRect.X = displayRect.Right - dockRect.Width;
-                }
-
-                if (dockRect.Y < displayRect.Top)
-                {
-                    dockRect.Y = displayRect.Top;
-                }
-                else if (dockRect.Y + dockRect.Height > displayRect.Bottom)
-                {
-                    dockRect.Y = displayRect.Bottom - dockRect.Height;
+                    launcherRect.Height = launcher.MaximumSize.Height;
                 }
 
-                launcher.Bounds = dockRect;
+                if (launcherRect.X < displayRect.Left)
+                {
+                    launcherRect.X = displayRect.Left;
+                }
+                else if (launcherRect.X + launcherRect.Width > displayRect.Right)
+                {
+                    launcherRect.X = displayRect.Right - launcherRect.Width;
+                }
+
+                if (launcherRect.Y < displayRect.Top)
+                {
+                    launcherRect.Y = displayRect.Top;
+                }
+                else if (launcherRect.Y + launcherRect.Height > displayRect.Bottom)
+                {
+                    launcherRect.Y = displayRect.Bottom - launcherRect.Height;
+                }
+
+                launcher.Bounds = launcherRect;
             }
         }
     }
